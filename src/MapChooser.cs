@@ -72,10 +72,8 @@ public class MapChooser : MonoBehaviour
 		// Bottom row sits 30 pixels above the screen edge, e.g. 320 - 45 - 30 = 245 on the small
 		// screen.
 		float num3 = (float)Screen.height - num2 - 30f;
-		// Escape plays the button sound here and Back plays it again.
 		if (Input.GetKeyDown(KeyCode.Escape))
 		{
-			MainMenu.ButtonSound();
 			Back();
 		}
 		if (GUI.Button(new Rect(30f, num3, num, num2), "Back"))

@@ -17,6 +17,7 @@ public class OptionsInGame : MonoBehaviour
 
 	public virtual void Start()
 	{
+		selGridInt = Level.GetDrivemode();
 		hSliderValue = Level.GetSens();
 	}
 
@@ -51,7 +52,6 @@ public class OptionsInGame : MonoBehaviour
 		}
 		if (GUI.Button(new Rect((float)Screen.width - num - 30f, num3, num, num2), "Apply"))
 		{
-			// selGridInt has no control in this menu, so the value passed here is always 0.
 			Level.SetOptions(selGridInt);
 			Level.SetSens(hSliderValue);
 			((MonoBehaviour)GetComponent(typeof(OptionsInGame))).enabled = false;
