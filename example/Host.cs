@@ -108,9 +108,10 @@ public static class Host
 				Input.click = new Vector3(Number(words[1]), Number(words[2]), 0f);
 				break;
 			case "key":
-				Input.down.Add(Enum.Parse<KeyCode>(words[1]));
+				KeyCode key = Enum.Parse<KeyCode>(words[1]);
+				Input.down.Add(key);
 				Frame(0f);
-				Input.up.Add(Enum.Parse<KeyCode>(words[1]));
+				Input.up.Add(key);
 				break;
 			case "wait":
 				step = Number(words[1]);

@@ -37,8 +37,8 @@ public class GameTests
 
 	private static void Click(string text) => ClickAt(Control(text).rect.x + 1, Control(text).rect.y + 1);
 
-	/// <summary>Clicks the middle of the slider, which is 0.75 between 0.5 and 1.</summary>
-	private static void ClickSlider() => ClickAt(Control(null).rect.x + Control(null).rect.width / 2, Control(null).rect.y + 1);
+	/// <summary>Clicks the slider that far along it: the middle is 0.75 between 0.5 and 1.</summary>
+	private static void ClickSlider(float fraction) => ClickAt(Control(null).rect.x + Control(null).rect.width * fraction, Control(null).rect.y + 1);
 
 	private static Drawn Control(string text) => GUI.drawn.First(d => d.text == text);
 
@@ -119,13 +119,13 @@ public class GameTests
 	{
 		Click("Options");
 		Click("Buttons");
-		ClickSlider();
+		ClickSlider(0.5f);
 		Click("Apply");
 		Assert.Equal(1, Level.GetDrivemode());
 		Assert.Equal(0.75f, Level.GetSens());
 		Click("Options");
 		Click("Accelerometer");
-		ClickAt(Control(null).rect.x + 1, Control(null).rect.y + 1);
+		ClickSlider(0f);
 		Host.Run("key Escape");
 		Assert.Equal(1, Level.GetDrivemode());
 		Assert.Equal(0.75f, Level.GetSens());
@@ -177,13 +177,13 @@ public class GameTests
 		Host.Run("load 1");
 		Host.Run("key Escape");
 		Click("Options");
-		ClickSlider();
+		ClickSlider(0.5f);
 		Click("Apply");
 		Assert.Equal(1, Level.GetDrivemode());
 		Assert.Equal(0.75f, Level.GetSens());
 		Assert.True(On<PauseMenu>("Main"));
 		Click("Options");
-		ClickAt(Control(null).rect.x + 1, Control(null).rect.y + 1);
+		ClickSlider(0f);
 		Host.Run("key Escape");
 		Assert.True(On<PauseMenu>("Main"));
 		Assert.Equal(0.75f, Level.GetSens());
