@@ -174,8 +174,8 @@ public class WinFail : MonoBehaviour
 				MainMenu.chooseLevel = true;
 				Application.LoadLevel(0);
 			}
-			// There is no Next Level button from level 10 onwards.
-			if (Level.currentLevel < 10 && GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 5f - y / 2f + screenRect.y, x, y), "Next Level"))
+			// There is no Next Level button from level 10 (index 9), the last, onwards.
+			if (Level.currentLevel < 9 && GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 5f - y / 2f + screenRect.y, x, y), "Next Level"))
 			{
 				Time.timeScale = 1f;
 				// This static survives the reload of the same scene, so the reloaded scene starts

@@ -247,7 +247,7 @@ public class GameTests
 		Host.Run("win");
 		Assert.Equal(10, Level.GetMountain());
 		Level.map = 8;
-		Level.currentLevel = 10;
+		Level.currentLevel = 9;
 		Host.Run("load 1");
 		Host.Run("win");
 		Assert.Equal(new[] { "Mountain" }, PlayerPrefs.saved.Keys);
