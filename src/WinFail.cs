@@ -44,14 +44,14 @@ public class WinFail : MonoBehaviour
 		GUI.Box(screenRect, string.Empty);
 		CarInput carInput = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
 		carInput.DisableGui(false);
-		float x = 180f;
-		float y = 60f;
+		float buttonWidth = 180f;
+		float buttonHeight = 60f;
 		// Only an exact 480x320 screen gets the smaller buttons and font. Every other size uses
 		// 180x60 buttons and 24pt text.
 		if (Screen.width == 480 && Screen.height == 320)
 		{
-			x = 105f;
-			y = 45f;
+			buttonWidth = 105f;
+			buttonHeight = 45f;
 			GUI.skin.button.fontSize = 16;
 		}
 		else
@@ -166,7 +166,7 @@ public class WinFail : MonoBehaviour
 			}
 			// The banner is centred horizontally and overlaps the box top by 20 px.
 			GUI.DrawTexture(new Rect(screenRect.x + screenRect.width / 2f - winTexture.width / 2, screenRect.y - 20f, (float)winTexture.width, (float)winTexture.height), winTexture, ScaleMode.StretchToFill, true);
-			if (GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 3f - y / 2f + screenRect.y, x, y), "Choose Level"))
+			if (GUI.Button(new Rect(screenRect.width / 2f - buttonWidth / 2f + screenRect.x, rowHeight * 3f - buttonHeight / 2f + screenRect.y, buttonWidth, buttonHeight), "Choose Level"))
 			{
 				// Time.timeScale persists across scene loads, so every exit puts it back to 1
 				// before loading.
@@ -175,7 +175,7 @@ public class WinFail : MonoBehaviour
 				Application.LoadLevel(0);
 			}
 			// There is no Next Level button from level 10 (index 9), the last, onwards.
-			if (Level.currentLevel < 9 && GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 5f - y / 2f + screenRect.y, x, y), "Next Level"))
+			if (Level.currentLevel < 9 && GUI.Button(new Rect(screenRect.width / 2f - buttonWidth / 2f + screenRect.x, rowHeight * 5f - buttonHeight / 2f + screenRect.y, buttonWidth, buttonHeight), "Next Level"))
 			{
 				Time.timeScale = 1f;
 				// This static survives the reload of the same scene, so the reloaded scene starts
@@ -222,13 +222,13 @@ public class WinFail : MonoBehaviour
 			{
 				GUI.Label(new Rect((float)(Screen.width / 2 - 125), (float)(Screen.height / 2 - 80), 250f, 60f), "You've touched an explosive mine!");
 			}
-			if (GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 3f - y / 2f + screenRect.y, x, y), "Choose Level"))
+			if (GUI.Button(new Rect(screenRect.width / 2f - buttonWidth / 2f + screenRect.x, rowHeight * 3f - buttonHeight / 2f + screenRect.y, buttonWidth, buttonHeight), "Choose Level"))
 			{
 				Time.timeScale = 1f;
 				MainMenu.chooseLevel = true;
 				Application.LoadLevel(0);
 			}
-			if (GUI.Button(new Rect(screenRect.width / 2f - x / 2f + screenRect.x, rowHeight * 5f - y / 2f + screenRect.y, x, y), "Retry"))
+			if (GUI.Button(new Rect(screenRect.width / 2f - buttonWidth / 2f + screenRect.x, rowHeight * 5f - buttonHeight / 2f + screenRect.y, buttonWidth, buttonHeight), "Retry"))
 			{
 				Time.timeScale = 1f;
 				Application.LoadLevel(Application.loadedLevel);
