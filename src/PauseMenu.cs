@@ -15,13 +15,8 @@ public class PauseMenu : MonoBehaviour
 	[NonSerialized]
 	public static bool canPressBack;
 
-	static PauseMenu()
-	{
-	}
-
 	public virtual void OnGUI()
 	{
-		CarInput carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
 		GUI.skin = mySkin;
 		Rect rect = new Rect((float)(Screen.width / 2 - 300), (float)(Screen.height / 2 - 200), 600f, 400f);
 		GUI.Box(rect, string.Empty);
@@ -75,7 +70,6 @@ public class PauseMenu : MonoBehaviour
 	{
 		// Reset so the next pause again needs a fresh Escape release.
 		canPressBack = false;
-		CarInput carInput = GameObject.Find("Main").GetComponent(typeof(CarInput)) as CarInput;
 		Time.timeScale = 1f;
 		((CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput))).DisableGui(true);
 		enabled = false;

@@ -7,28 +7,22 @@ public class WinFail : MonoBehaviour
 	public GUISkin mySkin;
 
 	[NonSerialized]
-	public static bool win = default(bool);
+	public static bool win;
 
 	[NonSerialized]
-	public static int gas = 0;
+	public static int gas;
 
 	public Texture2D winTexture;
 
 	public Texture2D failTexture;
 
-	private bool playedOnce = default(bool);
-
-	private bool doneOnce = default(bool);
+	private bool doneOnce;
 
 	public Texture2D twitter;
 
 	public Texture2D facebook;
 
 	public Texture2D google;
-
-	static WinFail()
-	{
-	}
 
 	public virtual void Start()
 	{
@@ -42,8 +36,7 @@ public class WinFail : MonoBehaviour
 		// Screen.width / 2 is integer division, so odd sizes round down.
 		Rect screenRect = new Rect((float)(Screen.width / 2 - 250), (float)(Screen.height / 2 - 150), 500f, 300f);
 		GUI.Box(screenRect, string.Empty);
-		CarInput carInput = (CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput));
-		carInput.DisableGui(false);
+		((CarInput)GameObject.Find("Main").GetComponent(typeof(CarInput))).DisableGui(false);
 		float buttonWidth = 180f;
 		float buttonHeight = 60f;
 		// Only an exact 480x320 screen gets the smaller buttons and font. Every other size uses
@@ -70,7 +63,7 @@ public class WinFail : MonoBehaviour
 					HeyzapLib.showInterstitialAd();
 				}
 				doneOnce = true;
-				int progress = default(int);
+				int progress;
 				if (Level.map == 0)
 				{
 					progress = Level.GetMountain();
