@@ -22,9 +22,9 @@ public class CarInput : MonoBehaviour
 	/// <summary>
 	/// True puts the controls back on, false takes them off.
 	/// </summary>
-	public virtual void DisableGui(bool b)
+	public virtual void DisableGui(bool enable)
 	{
-		enabled = b;
+		enabled = enable;
 	}
 
 	public virtual void Main()
